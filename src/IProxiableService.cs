@@ -1,0 +1,5 @@
+namespace Eltavo.Proxies;
+
+public interface IProxiableService
+{
+}
