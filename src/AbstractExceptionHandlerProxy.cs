@@ -19,7 +19,7 @@ public abstract class AbstractExceptionHandlerProxy<T> : AbstractProxy<T>, IExce
             // its failure.
             var task = invocation.ReturnValue as Task;
 
-            task?.Wait();
+            task?.GetAwaiter().GetResult();
         }
         catch (Exception e)
         {

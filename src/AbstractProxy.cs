@@ -8,16 +8,16 @@ namespace Eltavo.Proxies;
 /// </summary>
 public abstract class AbstractProxy<T> : IProxy<T> where T : class, IProxiableService
 {
+    private static readonly ProxyGenerator Generator = new ProxyGenerator();
+
     public T Service { get; }
 
     protected AbstractProxy(T service)
     {
-        var generator = new ProxyGenerator();
-
         if (typeof(T).IsInterface)
         {
             // The proxy forwards to the given service, with this instance as its only interceptor.
-            Service = generator.CreateInterfaceProxyWithTarget(service, this);
+            Service = Generator.CreateInterfaceProxyWithTarget(service, this);
         }
         else
         {

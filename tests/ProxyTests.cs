@@ -20,8 +20,10 @@ public class ProxyTests
         var provider = services.BuildServiceProvider();
 
         var first = provider.GetRequiredService<IExceptionHandlerProxy<IDivider>>();
+        var second = provider.GetRequiredService<IExceptionHandlerProxy<IDivider>>();
 
-        Assert.NotSame(first, provider.GetRequiredService<IExceptionHandlerProxy<IDivider>>());
+        Assert.NotSame(first, second);
+        Assert.Same(first.Service.GetType(), second.Service.GetType());
         Assert.IsType<LoggingProxy>(provider.GetRequiredService<IProxy<IDivider>>());
         Assert.Equal(3, first.Service.Divide(21, 7));
     }
@@ -35,9 +37,7 @@ public class ProxyTests
 
         Assert.Throws<DivideByZeroException>(() => divider.Divide(1, 0));
         Action callAsync = () => divider.DivideAsync(1, 0);
-        var e = Assert.Throws<AggregateException>(callAsync);
-
-        Assert.IsType<DivideByZeroException>(e.InnerException);
+        Assert.Throws<DivideByZeroException>(callAsync);
         Assert.Equal(2, output.ToString().Split("handled: ").Length - 1);
     }
 
